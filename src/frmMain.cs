@@ -81,6 +81,40 @@ namespace YT2MP3
         [DllImport("user32.dll", CharSet = CharSet.Auto)]
         public static extern int SendMessage(IntPtr hwnd, int wMsg, IntPtr wParam, IntPtr lParam);
 
+        private const int WM_DRAWCLIPBOARD = 0x0308;
+        private const int WM_CHANGECBCHAIN = 0x030D;
+
+        /// <summary>
+        /// Takes a copied watch URL into the queue when the option is on, keeps the clipboard
+        /// viewer chain linked and hands its messages on
+        /// </summary>
+        protected override void WndProc(ref Message m)
+        {
+            switch (m.Msg)
+            {
+                case WM_DRAWCLIPBOARD:
+                    string text = checkBoxCopyClipBoard.Checked ? Clipboard.GetText() : "";
+
+                    if (new VideoInfo().IsValidUrl(text) && text.ToLower().Contains("www.youtube.com/watch?"))
+                    {
+                        txtYtLink.Text = text;
+                        btnAddVideoToList.PerformClick();
+                    }
+
+                    SendMessage(_nextClipboardViewer, m.Msg, m.WParam, m.LParam);
+                    break;
+                case WM_CHANGECBCHAIN:
+                    if (m.WParam == _nextClipboardViewer)
+                        _nextClipboardViewer = m.LParam;
+                    else
+                        SendMessage(_nextClipboardViewer, m.Msg, m.WParam, m.LParam);
+                    break;
+                default:
+                    base.WndProc(ref m);
+                    break;
+            }
+        }
+
         #region OnLoadMethods
 
 
@@ -93,7 +127,7 @@ namespace YT2MP3
             // Fetches a page with no proxy before the controls exist. The result is discarded.
             videoInfo.GetPageSource("http://devblog.example", "");
 
-           
+            ShowSplashScreen();
 
             InitializeComponent();
 
@@ -465,6 +499,8 @@ namespace YT2MP3
             try
             {
                 _videoInfo = new VideoInfo();
+                // Cleared so an invalid URL can't re-add the last video's page.
+                _pageSource = null;
 
                 if (!(_videoInfo.IsValidUrl(txtYtLink.Text) && txtYtLink.Text.ToLower().Contains("www.youtube.com/watch?")))
                 {
@@ -661,10 +697,12 @@ namespace YT2MP3
 
                 var d1 = new SetFormInfos(SetFormInfosProc);
                 Invoke(d1);
+
+                if (checkBoxAutoDl.Checked)
+                    Invoke(new MethodInvoker(DownloadVideo));
             }
             else
             {
-                // should not be executed, but who knows
                 SetListFilesProc();
 
                 // set forminfos
@@ -1067,6 +1105,8 @@ namespace YT2MP3
         /// </summary>
         private void frmMain_FormClosing(object sender, FormClosingEventArgs e)
         {
+            ChangeClipboardChain(Handle, _nextClipboardViewer);
+
             // Application settings are saved apart from Settings.conf.
             YT2MP3.Properties.Settings.Default.Save();
 
