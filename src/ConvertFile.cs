@@ -1,4 +1,5 @@
 using System.Diagnostics;
+using System.IO;
 
 namespace YT2MP3
 {
@@ -14,8 +15,8 @@ namespace YT2MP3
         public void GetConvertetMedia()
         {
             var startInfo = new ProcessStartInfo(Parameter.FfmpegFilePath,
-                "-nostdin -y -i \"" + Parameter.VideoFilePath + "\" -vn -acodec libmp3lame "
-                + AudioEncodingCommands.GetAudioArguments() + " \"" + Parameter.ConvFilePath + "\"");
+                "-nostdin -y -i \"" + ToLocalPath(Parameter.VideoFilePath) + "\" -vn -acodec libmp3lame "
+                + AudioEncodingCommands.GetAudioArguments() + " \"" + ToLocalPath(Parameter.ConvFilePath) + "\"");
             startInfo.UseShellExecute = false;
             startInfo.CreateNoWindow = true;
 
@@ -23,6 +24,15 @@ namespace YT2MP3
             {
                 process.WaitForExit();
             }
+        }
+
+        /// <summary>
+        /// The path with the system's folder separator, as the encoder is another program: the
+        /// folder dialog's path ends in a backslash, which only Windows reads as one
+        /// </summary>
+        private static string ToLocalPath(string path)
+        {
+            return path.Replace('\\', Path.DirectorySeparatorChar);
         }
     }
 }

@@ -24,10 +24,13 @@ namespace YT2MP3.Tests
             App.WaitFor(() => app.Queue().Length == queued);
         }
 
+        /// <summary>
+        /// The save folder is given as the folder dialog gives it, with a trailing backslash
+        /// </summary>
         private static App AppWithSaveFolder()
         {
             var app = new App();
-            app.SetText("txtSavePath", app.SaveFolder);
+            app.SetText("txtSavePath", app.SaveFolder.TrimEnd('/') + "\\");
             return app;
         }
 

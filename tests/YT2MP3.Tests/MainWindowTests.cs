@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -126,6 +128,24 @@ namespace YT2MP3.Tests
                 app.Call("CheckAudioSettings");
                 Assert.True(AudioEncodingCommands.VbrCheck);
                 Assert.Equal("-aq 4 -ar 22050", AudioEncodingCommands.GetAudioArguments());
+            }
+        }
+
+        [Fact]
+        public void ChosenDownloadFolderLandsInTheBox()
+        {
+            using (var app = new App())
+            {
+                app.Click("btnSaveFolder");
+                var dialog = App.WaitForForm("DialogForm");
+                dialog.Invoke(new MethodInvoker(() =>
+                {
+                    var tree = App.Descendants(dialog).OfType<TreeView>().First();
+                    tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Text == "Personal");
+                    App.Descendants(dialog).OfType<Button>().First(b => b.Text == "OK").PerformClick();
+                }));
+                var home = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+                App.WaitFor(() => app.On(() => app.Get<TextBox>("txtSavePath").Text) == home + "\\");
             }
         }
 
