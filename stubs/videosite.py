@@ -38,7 +38,7 @@ def streams(folder, video_id):
 
 def probe(path):
     out = subprocess.run(["ffprobe", "-v", "error", "-show_entries", "format=duration:format_tags=title",
-                          "-of", "json", path], capture_output=True, text=True).stdout
+                          "-of", "json", path], stdin=subprocess.DEVNULL, capture_output=True, text=True).stdout
     fmt = json.loads(out or "{}").get("format", {})
     title = fmt.get("tags", {}).get("title") or os.path.splitext(os.path.basename(path))[0]
     return title, int(float(fmt.get("duration", 0)))
@@ -117,7 +117,7 @@ class Handler(BaseHTTPRequestHandler):
         blank = ["-f", "lavfi", "-i", "color=c=white:s=120x90"]
         for source in (frame, blank):
             jpeg = subprocess.run(["ffmpeg", "-v", "error", *source, "-frames:v", "1", "-f", "image2", "-c:v", "mjpeg", "-"],
-                                  capture_output=True).stdout
+                                  stdin=subprocess.DEVNULL, capture_output=True).stdout
             if jpeg:
                 return self.send(200, "image/jpeg", jpeg)
 

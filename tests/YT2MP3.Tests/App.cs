@@ -226,7 +226,7 @@ namespace YT2MP3.Tests
 
         public static void MakeVideoFile(string path, string title, int seconds)
         {
-            Run("ffmpeg", $"-v error -y -f lavfi -i testsrc=d={seconds}:s=160x120:r=10 -f lavfi -i sine=d={seconds} -metadata title=\"{title}\" -c:v flv1 -c:a libmp3lame -ar 44100 \"{path}\"");
+            Run("ffmpeg", $"-nostdin -v error -y -f lavfi -i testsrc=d={seconds}:s=160x120:r=10 -f lavfi -i sine=d={seconds} -metadata title=\"{title}\" -c:v flv1 -c:a libmp3lame -ar 44100 \"{path}\"");
         }
 
         /// <summary>
