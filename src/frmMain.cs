@@ -81,6 +81,8 @@ namespace YT2MP3
         [DllImport("user32.dll", CharSet = CharSet.Auto)]
         public static extern int SendMessage(IntPtr hwnd, int wMsg, IntPtr wParam, IntPtr lParam);
 
+        #region ClipboardViewer
+
         private const int WM_DRAWCLIPBOARD = 0x0308;
         private const int WM_CHANGECBCHAIN = 0x030D;
 
@@ -114,6 +116,8 @@ namespace YT2MP3
                     break;
             }
         }
+
+        #endregion
 
         #region OnLoadMethods
 
@@ -703,6 +707,7 @@ namespace YT2MP3
             }
             else
             {
+                // should not be executed, but who knows
                 SetListFilesProc();
 
                 // set forminfos
