@@ -15,7 +15,7 @@ using Xunit;
 namespace YT2MP3.Tests
 {
     /// <summary>
-    /// FrmMain as Program runs it, on a UI thread of its own, in a fresh working folder
+    /// FrmMain as Program creates it, on the tests' one UI thread, in a fresh working folder
     /// </summary>
     public sealed class App : IDisposable
     {

@@ -12,6 +12,8 @@ namespace YT2MP3.Tests
     /// </summary>
     public class MainWindowTests
     {
+        private static readonly string[] CheckBoxes = { "checkBoxAutoDl", "checkBoxCopyClipBoard", "checkBoxDelVideo", "checkBoxDownloadAll", "checkBoxTrayMenu", "checkBoxDownloadOnly", "checkBoxUseProxy" };
+
         private static Video MakeVideo(string title)
         {
             return new Video { VideoTitle = title, VideoLength = "0:03", VideoUrl = App.WatchUrl + title };
@@ -52,7 +54,7 @@ namespace YT2MP3.Tests
             using (var app = new App(FolderWithQueue("first", "second")))
             {
                 folder = app.Folder;
-                foreach (var box in new[] { "checkBoxAutoDl", "checkBoxCopyClipBoard", "checkBoxDelVideo", "checkBoxDownloadAll", "checkBoxTrayMenu", "checkBoxDownloadOnly", "checkBoxUseProxy" })
+                foreach (var box in CheckBoxes)
                     app.Check(box);
                 app.SetText("txtProxyAddress", "127.0.0.1");
                 app.SetText("txtProxyPort", "3128");
@@ -67,7 +69,7 @@ namespace YT2MP3.Tests
             Assert.True(File.Exists(Path.Combine(folder, "Settings.conf")));
             using (var app = new App(folder))
             {
-                foreach (var box in new[] { "checkBoxAutoDl", "checkBoxCopyClipBoard", "checkBoxDelVideo", "checkBoxDownloadAll", "checkBoxTrayMenu", "checkBoxDownloadOnly", "checkBoxUseProxy" })
+                foreach (var box in CheckBoxes)
                     Assert.True(app.On(() => app.Get<CheckBox>(box).Checked), box);
                 Assert.Equal("127.0.0.1", app.On(() => app.Get<TextBox>("txtProxyAddress").Text));
                 Assert.Equal("3128", app.On(() => app.Get<TextBox>("txtProxyPort").Text));
