@@ -52,6 +52,22 @@ namespace YT2MP3
         private string _videoThumbnailUrl;
 
         /// <summary>
+        /// The URL being added, taken from the box when the add starts, so that what the box
+        /// shows during the fetch can't change it
+        /// </summary>
+        private string _videoUrl;
+
+        /// <summary>
+        /// Set while the add that runs is the one retry of an add that found no download URL
+        /// </summary>
+        private bool _retried;
+
+        /// <summary>
+        /// The entry DownloadVideo took, removed from the queue when it is finished
+        /// </summary>
+        private Video _downloadVideoObj;
+
+        /// <summary>
         /// Next window in the clipboard viewer chain, as returned by SetClipboardViewer.
         /// </summary>
         private IntPtr _nextClipboardViewer;
@@ -506,14 +522,14 @@ namespace YT2MP3
                 // Cleared so an invalid URL can't re-add the last video's page.
                 _pageSource = null;
 
-                if (!(_videoInfo.IsValidUrl(txtYtLink.Text) && txtYtLink.Text.ToLower().Contains("www.youtube.com/watch?")))
+                if (!(_videoInfo.IsValidUrl(_videoUrl) && _videoUrl.ToLower().Contains("www.youtube.com/watch?")))
                 {
                     MessageBox.Show(this, "You enter invalid YouTube URL, Please correct it.\r\n\nNote: URL should start with:\r\nhttp://www.youtube.com/watch?", @"Invalid URL",
                                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
 
-                _normalizedVideoUrl = _videoInfo.NormalizeYoutubeUrlVideoInfo(txtYtLink.Text);
+                _normalizedVideoUrl = _videoInfo.NormalizeYoutubeUrlVideoInfo(_videoUrl);
                 // An empty proxy string is what GetProxyAddress returns when no proxy is
                 // configured.
                 _pageSource = _videoInfo.GetPageSource(_normalizedVideoUrl, GetProxyAddress());
@@ -522,10 +538,14 @@ namespace YT2MP3
                 // Both page sources are kept and handed to CreateVideoObj.
                 if (_pageSource.Contains("status=fail"))
                 {
-                    _normalizedVideoUrl = _videoInfo.NormalizeYoutubeUrl(txtYtLink.Text);
+                    _normalizedVideoUrl = _videoInfo.NormalizeYoutubeUrl(_videoUrl);
                     _pageSourceFail = _videoInfo.GetPageSource(_normalizedVideoUrl, GetProxyAddress());
                 }
                 
+            }
+            catch (ThreadAbortException)
+            {
+                // Mono ends this thread when the window closes during the fetch: nothing to tell.
             }
             catch (Exception)
             {
@@ -631,12 +651,14 @@ namespace YT2MP3
 
                     Video videoObj;
 
-                    // Download-all always takes the head of the list, matching RemoveAt(0) in
-                    // SetEncodeLabelProc.
+                    // Download-all always takes the head of the list. SetEncodeLabelProc removes
+                    // this entry when it is finished.
                     if (checkBoxDownloadAll.Checked)
                         videoObj = GetFirstVideoObjFromList();
                     else
                         videoObj = GetSelectedVideo();
+
+                    _downloadVideoObj = videoObj;
 
                     SetVideoObjControls(videoObj);
                     SetParameters();
@@ -687,9 +709,9 @@ namespace YT2MP3
         private void AddVideoObjToList(Video videoObj)
         {
             // Entries with an empty URL are not queued, but the list and form are refreshed either
-            // way.
+            // way. The queue is changed on the UI thread only.
             if (videoObj.VideoUrl != "")
-                _videoList.Add(videoObj);
+                Invoke(new MethodInvoker(() => _videoList.Add(videoObj)));
 
             if (InvokeRequired)
             {
@@ -723,6 +745,12 @@ namespace YT2MP3
         /// </summary>
         private void ThreadStartGetResponse()
         {
+            // A retry fetches the URL of the add it repeats.
+            if (!_retried)
+                _videoUrl = txtYtLink.Text;
+
+            // One add at a time: Add is enabled again when the add ends.
+            btnAddVideoToList.Enabled = false;
             btnStart.Enabled = false;
             lblProgress.Text = "Connecting...";
 
@@ -738,10 +766,6 @@ namespace YT2MP3
         /// </summary>
         private void ThreadStartAddVideoToList()
         {
-            // Join blocks the UI thread until the response thread ends, so _pageSource and
-            // _pageSourceFail are filled before the add-to-list worker reads them.
-            _threadGetResponse.Join();
-
             _threadAddVideoToList = new WorkerThread().Initialize(this, 2);
 
             _threadAddVideoToList.Start();
@@ -763,7 +787,23 @@ namespace YT2MP3
 
             lblProgress.Text = "Response received";
             btnStart.Enabled = true;
+            btnAddVideoToList.Enabled = true;
             progressBarDownload.Style = ProgressBarStyle.Continuous;
+        }
+
+        /// <summary>
+        /// Ends an add that found no video: stops the marquee, enables the buttons again and tells
+        /// the user, unless GetResponse already did (no page source)
+        /// </summary>
+        public void SetAddFailedProc()
+        {
+            lblProgress.Text = LanguageTranslator.LblProgressStr;
+            btnStart.Enabled = true;
+            btnAddVideoToList.Enabled = true;
+            progressBarDownload.Style = ProgressBarStyle.Continuous;
+
+            if (_pageSource != null)
+                MessageBox.Show(this, "No downloadable video found at this URL!");
         }
 
         /// <summary>
@@ -782,30 +822,18 @@ namespace YT2MP3
                 File.Delete(Parameter.VideoFilePath);
             }
 
-            int index;
-
+            // Removes the entry DownloadVideo took, whatever is selected or deleted meanwhile.
             if (checkBoxDownloadAll.Checked)
             {
                 //delete video from list
-                _videoList.RemoveAt(0);
+                _videoList.Remove(_downloadVideoObj);
                 SetListFilesProc();
                 DownloadVideo();
             }
 
             else
             {
-                // Removes the same entry GetSelectedVideo picked: the selected one, or the first
-                // when nothing is selected.
-                if (listViewFiles.SelectedIndices.Count == 0)
-                {
-                    index = 0;
-                }
-                else
-                {
-                    index = listViewFiles.SelectedIndices[0];
-                }
-
-                _videoList.RemoveAt(index);
+                _videoList.Remove(_downloadVideoObj);
 
                 //list videos in listview
                 SetListFilesProc();
@@ -883,9 +911,20 @@ namespace YT2MP3
         /// </summary>
         private void ProgressCompleted(object sender, AsyncCompletedEventArgs e)
         {
+            ((WebClient)sender).Dispose();
+
+            // A failed download keeps the item queued and deletes what arrived, so the next Start
+            // downloads it again instead of converting a partial file.
+            if (e.Error != null || e.Cancelled)
+            {
+                File.Delete(Parameter.VideoFilePath);
+                lblProgress.Text = "Download failed!";
+                btnStart.Enabled = true;
+                MessageBox.Show(this, lblProgress.Text);
+            }
             // After a download, conversion starts unless download-only is set; in that case the
             // item counts as finished right away.
-            if (!checkBoxDownloadOnly.Checked)
+            else if (!checkBoxDownloadOnly.Checked)
             {
                 StartConversion();
             }
@@ -917,19 +956,20 @@ namespace YT2MP3
         /// </summary>
         public void AddVideoToList()
         {
+            // The add-to-list worker waits here for the response thread, so _pageSource and
+            // _pageSourceFail are filled before it reads them, while the UI thread goes on.
+            _threadGetResponse.Join();
+
+            bool retried = _retried;
+            _retried = false;
+
             try
             {
                 Video videoObj = new Video();
 
-                videoObj = videoObj.CreateVideoObj(txtYtLink.Text, _pageSource, _pageSourceFail);
+                videoObj = videoObj.CreateVideoObj(_videoUrl, _pageSource, _pageSourceFail);
 
-                if (videoObj.VideoDownloadUrlList.Count == 0)
-                {
-                    // With no download URLs, a button click is simulated on the UI thread, which
-                    // starts a new fetch-and-add cycle.
-                    PerformAddVideoToListBtnProc();
-                }
-                else
+                if (videoObj.VideoDownloadUrlList.Count != 0)
                 {
                     // Title, URL and thumbnail set here feed SetFormInfosProc and SetParameters.
                     SetVideoParams(videoObj);
@@ -939,14 +979,23 @@ namespace YT2MP3
                 {
                     AddVideoObjToList(videoObj);
                 }
+                else if (!retried)
+                {
+                    // With no download URLs, a button click on the UI thread fetches the page once
+                    // more.
+                    _retried = true;
+                    PerformAddVideoToListBtnProc();
+                }
                 else
                 {
-                    PerformAddVideoToListBtnProc();
+                    Invoke(new MethodInvoker(SetAddFailedProc));
                 }
 
             }
             catch (Exception)
             {
+                // An invalid URL, a failed fetch or a page without a video ends the add.
+                Invoke(new MethodInvoker(SetAddFailedProc));
             }
 
         }
@@ -965,7 +1014,8 @@ namespace YT2MP3
             }
             else
             {
-                // Set BtnAddVideoToList
+                // Set BtnAddVideoToList, which is off while the add that retries runs
+                btnAddVideoToList.Enabled = true;
                 btnAddVideoToList.PerformClick();
             }
         }

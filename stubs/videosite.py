@@ -5,7 +5,8 @@ One HTTP server on 127.0.0.1, answering both plain requests and proxy-style ones
 addresses), so the program's proxy setting or the system's http_proxy can point at it. Everything
 it serves is computed from a folder of video files, one video per file name stem (a.flv and
 a.mp4 are two streams of the video "a"); an empty file <stem>.noembed marks a video whose owner
-forbids embedding: get_video_info refuses it, its watch page still works.
+forbids embedding: get_video_info refuses it, its watch page still works; an empty file
+<stem>.live marks a live video, whose answers list no streams to download.
 
     python3 videosite.py --port 8123 --videos DIR [--version 1.1.6]
 
@@ -73,7 +74,8 @@ class Handler(BaseHTTPRequestHandler):
             return None
         title, seconds = probe(os.path.join(self.server.folder, files[0]))
         base = "http://127.0.0.1:%d" % self.server.server_port
-        stream_map = ",".join(urlencode({"url": "%s/videoplayback?%s" % (base, urlencode({"id": video_id, "ext": f[len(video_id) + 1:]})),
+        live = os.path.exists(os.path.join(self.server.folder, video_id + ".live"))
+        stream_map = "" if live else ",".join(urlencode({"url": "%s/videoplayback?%s" % (base, urlencode({"id": video_id, "ext": f[len(video_id) + 1:]})),
                                          "type": MEDIA_TYPES[os.path.splitext(f)[1]]}) for f in files)
         return {"title": title, "length_seconds": str(seconds), "thumbnail_url": "%s/vi/%s/default.jpg" % (base, video_id),
                 "url_encoded_fmt_stream_map": stream_map}

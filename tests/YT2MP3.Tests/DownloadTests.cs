@@ -43,14 +43,39 @@ namespace YT2MP3.Tests
                 site.MakeVideo("tone", "Second Tone", 2);
                 app.AddVideo("demo");
                 app.AddVideo("tone");
-                app.On(() => app.Get<ListView>("listViewFiles").Items[1].Selected = true);
-                StartAndWait(app, 1);
+                // The selection is gone before the selected video is finished.
+                app.On(() =>
+                {
+                    app.Get<ListView>("listViewFiles").Items[1].Selected = true;
+                    app.Get<Button>("btnStart").PerformClick();
+                    app.Get<ListView>("listViewFiles").Items[1].Selected = false;
+                });
+                App.WaitFor(() => app.Queue().Length == 1);
+                Assert.Equal(new[] { "Rock/Pop" }, app.Queue());
                 Assert.Equal("Progress finished!", app.On(() => app.Get<Label>("lblProgress").Text));
                 Assert.Equal("44100,192000", Probe(app.SaveFolder + "Second Tone.mp3", "stream=bit_rate,sample_rate"));
 
                 StartAndWait(app, 0);
                 Assert.True(File.Exists(app.SaveFolder + "Rock_Pop.mp3"));
                 Assert.True(File.Exists(app.SaveFolder + "Rock_Pop.flv"));
+            }
+        }
+
+        [Fact]
+        public void FailedDownloadKeepsTheVideoQueued()
+        {
+            using (var site = new Site())
+            using (var app = AppWithSaveFolder())
+            {
+                var media = Path.Combine(site.Videos, "demo.flv");
+                File.Copy(media, Path.ChangeExtension(media, ".mp4"));
+                app.AddVideo("demo");
+                File.Delete(media);
+                app.Click("btnStart");
+                Assert.Equal("Download failed!", App.CloseMessageBox());
+                Assert.Single(app.Queue());
+                Assert.False(File.Exists(app.SaveFolder + "Rock_Pop.flv"));
+                Assert.True(app.On(() => app.Get<Button>("btnStart").Enabled));
             }
         }
 

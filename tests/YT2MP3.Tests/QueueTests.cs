@@ -1,6 +1,8 @@
 using System.IO;
 using System.Net;
+using System.Net.Sockets;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 
@@ -61,6 +63,52 @@ namespace YT2MP3.Tests
                 }
 
                 Assert.Equal(new[] { "Rock/Pop" }, app.Queue());
+            }
+        }
+
+        [Fact]
+        public void AddThatFindsNoVideoEndsWithAMessage()
+        {
+            using (var site = new Site())
+            using (var app = new App())
+            {
+                site.MakeVideo("live", "Live", 1);
+                File.WriteAllText(Path.Combine(site.Videos, "live.live"), "");
+                foreach (var id in new[] { "missing", "live" })
+                {
+                    app.SetText("txtYtLink", App.WatchUrl + id);
+                    app.Click("btnAddVideoToList");
+                    Assert.Equal("No downloadable video found at this URL!", App.CloseMessageBox());
+                    App.WaitFor(() => !app.Get<Thread>("_threadAddVideoToList").IsAlive);
+                    Assert.Equal(ProgressBarStyle.Continuous, app.On(() => app.Get<ProgressBar>("progressBarDownload").Style));
+                    Assert.True(app.On(() => app.Get<Button>("btnStart").Enabled && app.Get<Button>("btnAddVideoToList").Enabled));
+                }
+
+                Assert.Empty(app.Queue());
+            }
+        }
+
+        [Fact]
+        public void WindowAnswersWhileAPageIsFetched()
+        {
+            var proxy = new TcpListener(IPAddress.Loopback, 0);
+            proxy.Start();
+            using (var app = new App())
+            {
+                WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + ((IPEndPoint)proxy.LocalEndpoint).Port);
+                app.SetText("txtYtLink", App.WatchUrl + "demo");
+                app.Click("btnAddVideoToList");
+                using (proxy.AcceptTcpClient())
+                {
+                    var style = Task.Run(() => app.On(() => app.Get<ProgressBar>("progressBarDownload").Style));
+                    Assert.True(style.Wait(5000), "the window froze during the fetch");
+                    Assert.Equal(ProgressBarStyle.Marquee, style.Result);
+                }
+
+                proxy.Stop();
+                WebRequest.DefaultWebProxy = null;
+                Assert.Equal("URL is not a valid youtube URL!", App.CloseMessageBox());
+                App.WaitFor(() => app.On(() => app.Get<Button>("btnAddVideoToList").Enabled));
             }
         }
 
