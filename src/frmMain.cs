@@ -320,7 +320,7 @@ namespace YT2MP3
         private void SetLanguageStartSettings()
         {
             // The base name must match the embedded resource name, or lookups fail at run time.
-            var rs = new ResourceManager("YT2MP3." + "ResLang", typeof(FrmMain).Assembly);
+            var rs = new ResourceManager("YT2MP3.ResLang", typeof(FrmMain).Assembly);
 
             // Items are added once, at start; calling this again would add them twice.
             comboBoxLanguage.Items.AddRange(LanguageTranslator.GetLanguage());
@@ -348,7 +348,7 @@ namespace YT2MP3
         /// </summary>
         private void SetLanguageSettings()
         {
-            var rs = new ResourceManager("YT2MP3." + "ResLang", typeof(FrmMain).Assembly);
+            var rs = new ResourceManager("YT2MP3.ResLang", typeof(FrmMain).Assembly);
 
             SetSelectedLanguageIndex();
 
