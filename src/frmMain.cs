@@ -902,7 +902,6 @@ namespace YT2MP3
             }
 
             btnStart.Enabled = false;
-            btnStart.Enabled = false;
 
         }
         
