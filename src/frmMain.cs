@@ -890,15 +890,15 @@ namespace YT2MP3
             
             lblDownloadPercent.Text = e.ProgressPercentage.ToString() + " %";
             // Bytes to MiB with two decimals. Example: 5,242,880 bytes / 1024 / 1024 = 5.00 Mb.
-            lblContentLength.Text = ((Convert.ToDouble(e.BytesReceived) / 1024d / 1024d)).ToString("0.00") + " Mb  /  " +
-                                    ((Convert.ToDouble(e.TotalBytesToReceive) / 1024d / 1024d)).ToString("0.00") + " Mb";
+            lblContentLength.Text = (e.BytesReceived / 1024d / 1024d).ToString("0.00") + " Mb  /  " +
+                                    (e.TotalBytesToReceive / 1024d / 1024d).ToString("0.00") + " Mb";
 
             // Speed is in KiB per second. Example: 2,048,000 bytes after 4 s gives 2,048,000 /
             // 1024 / 4 = 500.00 kb/s. At zero elapsed seconds the double division gives Infinity
             // rather than throwing.
-            if (lblDownloadPercent.Text != ((Convert.ToDouble(e.BytesReceived) / 1024d / _sw.Elapsed.TotalSeconds)).ToString("0"))
+            if (lblDownloadPercent.Text != (e.BytesReceived / 1024d / _sw.Elapsed.TotalSeconds).ToString("0"))
             {
-               lblDownloadSpeed.Text = ((Convert.ToDouble(e.BytesReceived) / 1024d / _sw.Elapsed.TotalSeconds)).ToString("0.00") + " kb/s";
+               lblDownloadSpeed.Text = (e.BytesReceived / 1024d / _sw.Elapsed.TotalSeconds).ToString("0.00") + " kb/s";
             }
 
             btnStart.Enabled = false;
