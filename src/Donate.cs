@@ -34,7 +34,7 @@ namespace YT2MP3
         /// <summary>
         /// Tooltip of the donate picture
         /// </summary>
-        public static string SetDonateString()
+        public static string GetDonateString()
         {
             return "Support this program with a donation";
         }
@@ -42,7 +42,7 @@ namespace YT2MP3
         /// <summary>
         /// Shows the hand cursor over a link picture
         /// </summary>
-        public static void GetMouseCursor()
+        public static void SetMouseCursor()
         {
             Cursor.Current = Cursors.Hand;
         }

@@ -1252,13 +1252,13 @@ namespace YT2MP3
         /// </summary>
         private void pictureBoxDonate_MouseMove(object sender, MouseEventArgs e)
         {
-            Donate.GetMouseCursor();
+            Donate.SetMouseCursor();
         }
 
         private void pictureBoxDonate_MouseHover(object sender, EventArgs e)
         {
-            Donate.GetMouseCursor();
-            toolTipMainFrm.SetToolTip(pictureBoxDonate, Donate.SetDonateString());
+            Donate.SetMouseCursor();
+            toolTipMainFrm.SetToolTip(pictureBoxDonate, Donate.GetDonateString());
             
         }
         #endregion
@@ -1279,12 +1279,12 @@ namespace YT2MP3
         /// </summary>
         private void pictureBoxLogo_MouseMove(object sender, MouseEventArgs e)
         {
-            Donate.GetMouseCursor();
+            Donate.SetMouseCursor();
         }
 
         private void pictureBoxLogo_MouseHover(object sender, EventArgs e)
         {
-            Donate.GetMouseCursor();
+            Donate.SetMouseCursor();
             toolTipMainFrm.SetToolTip(pictureBoxLogo, "http://www.toolmaker.example");
 
         }

@@ -192,7 +192,7 @@ namespace YT2MP3.Tests
                 app.Call("pictureBoxDonate_MouseHover", null, null);
                 app.Call("pictureBoxLogo_MouseHover", null, null);
                 var toolTip = app.Get<ToolTip>("toolTipMainFrm");
-                Assert.Equal(Donate.SetDonateString(), app.On(() => toolTip.GetToolTip(app.Get<PictureBox>("pictureBoxDonate"))));
+                Assert.Equal(Donate.GetDonateString(), app.On(() => toolTip.GetToolTip(app.Get<PictureBox>("pictureBoxDonate"))));
                 Assert.Equal(Donate.WebsiteUrl, app.On(() => toolTip.GetToolTip(app.Get<PictureBox>("pictureBoxLogo"))));
             }
         }
