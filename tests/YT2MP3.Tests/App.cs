@@ -164,13 +164,15 @@ namespace YT2MP3.Tests
         }
 
         /// <summary>
-        /// Closes the message box that shows and gives its text
+        /// Closes the message box that shows and gives its text, once its modal loop has ended
         /// </summary>
         public static string CloseMessageBox()
         {
             var box = WaitForForm("MessageBoxForm");
             var text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
             box.Invoke(new MethodInvoker(() => box.DialogResult = DialogResult.OK));
+            // Mono ignores Close on the main window while the box's modal loop still runs.
+            WaitFor(() => !box.Modal);
             return text;
         }
 
