@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -16,8 +15,7 @@ namespace YT2MP3.Tests
             app.On(() =>
             {
                 Clipboard.SetText(text);
-                var message = Message.Create(app.Form.Handle, 0x0308, IntPtr.Zero, IntPtr.Zero);
-                typeof(FrmMain).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(app.Form, new object[] { message });
+                app.Call("WndProc", Message.Create(app.Form.Handle, 0x0308, IntPtr.Zero, IntPtr.Zero));
             });
         }
 
