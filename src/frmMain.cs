@@ -524,8 +524,10 @@ namespace YT2MP3
 
                 if (!(_videoInfo.IsValidUrl(_videoUrl) && _videoUrl.ToLower().Contains("www.youtube.com/watch?")))
                 {
-                    MessageBox.Show(this, "You enter invalid YouTube URL, Please correct it.\r\n\nNote: URL should start with:\r\nhttp://www.youtube.com/watch?", @"Invalid URL",
-                                    MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    // Boxes show on the UI thread: drawing on two threads at once corrupts the text
+                    // renderer's memory under Mono.
+                    Invoke(new MethodInvoker(() => MessageBox.Show(this, "You enter invalid YouTube URL, Please correct it.\r\n\nNote: URL should start with:\r\nhttp://www.youtube.com/watch?", @"Invalid URL",
+                                    MessageBoxButtons.OK, MessageBoxIcon.Warning)));
                     return;
                 }
 
@@ -550,7 +552,7 @@ namespace YT2MP3
             catch (Exception)
             {
                
-                    MessageBox.Show("URL is not a valid youtube URL!");
+                    Invoke(new MethodInvoker(() => MessageBox.Show("URL is not a valid youtube URL!")));
                 
             }
         }

@@ -164,15 +164,19 @@ namespace YT2MP3.Tests
         }
 
         /// <summary>
-        /// Closes the message box that shows and gives its text, once its modal loop has ended
+        /// Closes the message box that shows on the UI thread and gives its text, once its modal loop
+        /// has ended
         /// </summary>
         public static string CloseMessageBox()
         {
             var box = WaitForForm("MessageBoxForm");
             var text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+            var offUiThread = (bool)box.Invoke(new Func<bool>(() => _uiThread.InvokeRequired));
             box.Invoke(new MethodInvoker(() => box.DialogResult = DialogResult.OK));
             // Mono ignores Close on the main window while the box's modal loop still runs.
             WaitFor(() => !box.Modal);
+            // Text drawn on two threads at once corrupts Mono's memory, so every box is the UI thread's.
+            Assert.False(offUiThread, "the message box showed off the UI thread");
             return text;
         }
 
